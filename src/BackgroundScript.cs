@@ -124,8 +124,8 @@ public class BackgroundScript : MonoBehaviour
 			rightList[(int)layer].type = Type.CENTER;
 		}
 		
-		//moving the silhouette image to the left
-		if (transform.position.x >= 19.320f)
+		//moving the silhouette image to the left, only when the layer scrolls right
+		if (scrollSpeed < 0 && transform.position.x >= 19.320f)
 		{
             //same like upper part you also meed to prepare more list to help you with this
 			List <BackgroundScript> leftList = new List <BackgroundScript>();

@@ -124,6 +124,9 @@ public class EnemySpawnerScript : MonoBehaviour
                 //button out of hiding
                 mainMenuButton.SetActive(true);
                 mainMenuButtonScript.isGameEnd = true;
+
+                //god shows at the end of the game
+                player.GetComponent<PlayerScript>().SpawnGod();
             }
 		}
 	}

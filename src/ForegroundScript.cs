@@ -102,8 +102,8 @@ public class ForegroundScript : MonoBehaviour
 			rightList[(int)layer].type = Type.CENTER;
 		}
 		
-		//moving the silhouette image to the left
-		if (transform.position.x >= 10.240f)
+		//moving the silhouette image to the left, only when the layer scrolls right
+		if (scrollSpeed < 0 && transform.position.x >= 10.240f)
 		{
 			//same like above, only making lists
 			List <ForegroundScript> leftList = new List <ForegroundScript>();

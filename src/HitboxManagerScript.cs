@@ -264,6 +264,9 @@ public class HitboxManagerScript : MonoBehaviour
 		//before next fight, we deactivate the hitbox, no need to be so real
         DeactivateHitboxes();
 
+		//once you tried to eliminate the enemy the funk is checked
+        player.GetComponent<PlayerScript>().CheckFunkValue();
+
     }
 
 	//this is for miss hitting without enemy in the good hitbox

@@ -12,6 +12,7 @@ public class MainMenuScript: MonoBehaviour
     //call those prefabs here
     public GameObject credits;
     public GameObject help;
+    private GameObject helpCopy;
 
     //this is for controling the buttons and casese of various situation
     public bool isCreditsOpen;
@@ -57,8 +58,9 @@ public class MainMenuScript: MonoBehaviour
 
     public void LoadHelp()
     {
-        // Creates a new copy each call; isHelpOpen is not set here.
-        Instantiate (help, new Vector3(0f, 0f, 0f), Quaternion.identity);
+        // Keeps the copy on screen so CloseMenu can take it away; the prefab stays for the next time.
+        helpCopy = (GameObject)Instantiate (help, new Vector3(0f, 0f, 0f), Quaternion.identity);
+        isHelpOpen = true;
     }
 
     public void CloseMenu()
@@ -72,7 +74,7 @@ public class MainMenuScript: MonoBehaviour
 
         else if (isHelpOpen == true)
         {
-            Destroy(help.gameObject);
+            Destroy(helpCopy);
             isHelpOpen = false;
         }
     }
