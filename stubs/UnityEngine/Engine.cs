@@ -118,7 +118,7 @@ namespace UnityEngine
         {
             foreach (MonoBehaviour script in objects.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToList())
             {
-                if (script.started == started && script.enabled && script.gameObject.activeInHierarchy && objects.Contains(script.gameObject))
+                if (script.started == started && script.enabled && script.gameObject.activeInHierarchy)
                 {
                     script.started = true;
                     Call(script, message);
