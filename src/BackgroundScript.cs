@@ -51,6 +51,8 @@ public class BackgroundScript : MonoBehaviour
 		//referin the scroll speed
 		scrollSpeed = 0.8f;
 		
+		// Each tile collects them all anew, dropping the tiles of a scene that is gone.
+		backgroundList.Clear();
 		for (int i = 0; i < layerArr.Length; i++)
 		{
             //picture and pieces in a single list for easier control
@@ -90,8 +92,7 @@ public class BackgroundScript : MonoBehaviour
 				rightList.Add(null);
 			}
 			
-			// Later duplicates overwrite earlier ones with the same tile, so repeated entries do
-			// not change the result.
+			// The list holds each tile of this scene once, so each slot gets one tile.
 			for (int i = 0; i < backgroundList.Count; i++)
 			{
 				if (backgroundList[i].type == Type.LEFT)
@@ -161,7 +162,7 @@ public class BackgroundScript : MonoBehaviour
 			}
 			
 			//thats why now we can reposition them
-			transform.position = new Vector3 (leftList[(int)layer].transform.position.x - 31.85f, transform.position.y, transform.position.z);
+			transform.position = new Vector3 (leftList[(int)layer].transform.position.x - 19.320f, transform.position.y, transform.position.z);
 			
 			//switching place
 			leftList[(int)layer].type = Type.CENTER;

@@ -2,8 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Same looping scheme as BackgroundScript with a 10.24 wrap distance, sharing the same static-list
-/// duplicate behaviour.
+/// Same looping scheme as BackgroundScript with a 10.24 wrap distance, sharing the same static tile
+/// list.
 /// </summary>
 public class ForegroundScript : MonoBehaviour 
 {
@@ -44,6 +44,7 @@ public class ForegroundScript : MonoBehaviour
 		//referin the scroll speed
 		scrollSpeed = 1.0f;
 		
+		ForegroundList.Clear();
 		for (int i = 0; i < layerArr.Length; i++)
 		{
 			ForegroundList.Add(layerArr[i].GetComponent<ForegroundScript>());
@@ -137,7 +138,7 @@ public class ForegroundScript : MonoBehaviour
 			}
 			
 			//same thing moving from right to left to prepare repositioning
-			transform.position = new Vector3 (leftList[(int)layer].transform.position.x - 31.85f, transform.position.y, transform.position.z);
+			transform.position = new Vector3 (leftList[(int)layer].transform.position.x - 10.240f, transform.position.y, transform.position.z);
 			
 			//switching terminologys to repositionize it 
 			leftList[(int)layer].type = Type.CENTER;

@@ -141,6 +141,8 @@ public class GameTests
         HitboxManagerScript hitboxes = Camera<HitboxManagerScript>();
         RunUntil(() => hitboxes.isWithinGood);
         GameObject enemy = hitboxes.tempEnemy;
+        // Tier 1, pattern 1: a top that matches neither the hat nor the shoes.
+        enemy.GetComponentInChildren<TopScript>().topType = 1;
         Press(KeyCode.A);
         TopScript top = Player<TopScript>();
         Assert.Equal(enemy.GetComponentInChildren<TopScript>().topType, top.topType);
