@@ -50,7 +50,7 @@ public class EnemySpawnerScript : MonoBehaviour
     /// Counts spawns and indexes the type lists; it stays in step only because RandomClothes adds
     /// exactly one entry per spawn.
     /// </summary>
-    private int temp;
+    private int spawnCount;
 
     /// <summary>
     /// Found in Awake because the tagged button must be active to be found, and MainMenuScript
@@ -101,15 +101,15 @@ public class EnemySpawnerScript : MonoBehaviour
                 tempEnemy = (GameObject)Instantiate(enemy, new Vector3(spawnPoint, player.transform.position.y, 0), Quaternion.identity);
 
                 //hatgoing to receive the specific number from list
-                tempEnemy.GetComponentInChildren<HatScript>().hatType = hatTypeList[temp];
+                tempEnemy.GetComponentInChildren<HatScript>().hatType = hatTypeList[spawnCount];
 
                 //topgoing to receive the specific number from list
-                tempEnemy.GetComponentInChildren<TopScript>().topType = topTypeList[temp];
+                tempEnemy.GetComponentInChildren<TopScript>().topType = topTypeList[spawnCount];
 
                 //bottomgoing to receive the specific number from list
-                tempEnemy.GetComponentInChildren<BottomScript>().bottomType = bottomTypeList[temp];
+                tempEnemy.GetComponentInChildren<BottomScript>().bottomType = bottomTypeList[spawnCount];
 
-                temp ++;
+                spawnCount ++;
 
                 //refer to the text
                 enemyCountText.text = "Kills left: " + enemyCount.ToString();
