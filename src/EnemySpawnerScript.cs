@@ -135,19 +135,19 @@ public class EnemySpawnerScript : MonoBehaviour
     public void RandomClothes ()
     {
 		//hat program
-        randNumHat = (float)Mathf.Round(Random.Range(0,10));
+        randNumHat = Mathf.Round(Random.Range(0,10));
 		
 		//hat into list
 		hatTypeList.Add(randNumHat);
 
         //top program
-        randNumTop = (float)Mathf.Round (Random.Range (0, 10));
+        randNumTop = Mathf.Round (Random.Range (0, 10));
 
 		//top into list
 		topTypeList.Add(randNumTop);
 
         //bottom program
-        randNumBottom = (float)Mathf.Round (Random.Range (0, 10));
+        randNumBottom = Mathf.Round (Random.Range (0, 10));
 
 		//bottom into list
 		bottomTypeList.Add(randNumBottom);
