@@ -2,7 +2,7 @@ using UnityEngine;
 using System.Collections.Generic;
 
 /// <summary>
-/// Same looping scheme as BackgroundScript with a 10.24 wrap distance, sharing the same static tile
+/// Same looping scheme as BackgroundScript with a 10.24 wrap distance, on its own static tile
 /// list.
 /// </summary>
 public class ForegroundScript : MonoBehaviour 
